@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace Calsatec.AllActivities
+{
+    [Activity(Label = "Register")]
+    public class ActivityReg : Activity
+    {
+    }
+}
