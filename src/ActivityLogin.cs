@@ -84,11 +84,10 @@ namespace Calsatec.AllActivities
                         if(flag=="0")
                         {
                             mDialog.Dismiss();
-                            Looper.Prepare();
                             Utility.UsrReferal = obj.GetString("mUsrReferal");
                             Utility.UserId = obj.GetString("mUsr");
                             Utility.UserName = UName.Text.ToString();
-                            Android.Widget.Toast.MakeText(this, obj.GetString("info"), Android.Widget.ToastLength.Short).Show();
+                            RunOnUiThread(() => Android.Widget.Toast.MakeText(this, obj.GetString("info"), Android.Widget.ToastLength.Short).Show());
                             sm = new Class.SessionLogin(this);
                        
                             sm.setSavedPassword(Password.Text.ToString());
@@ -102,24 +101,23 @@ namespace Calsatec.AllActivities
                            
                            this.StartActivity(logincheck);
                             Finish();
-                            Looper.Loop();
                             
                         }
                         else if (flag == "1")
                         {
                             mDialog.Dismiss();
-                            Looper.Prepare();
-                            Android.Widget.Toast.MakeText(this, "Invalid Phone number and Password Please try again....", Android.Widget.ToastLength.Short).Show();
-                            Looper.Loop();
+                            RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "Invalid Phone number and Password Please try again....", Android.Widget.ToastLength.Short).Show());
                         }
                         else
                         {
                             mDialog.Dismiss();
-                            Looper.Prepare();
-                            Android.Widget.Toast.MakeText(this, "Something went wrong", Android.Widget.ToastLength.Short).Show();
-                            Looper.Loop();
+                            RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "Something went wrong", Android.Widget.ToastLength.Short).Show());
                         }
-                    });
+                    }).ContinueWith(t =>
+                    {
+                        mDialog.Dismiss();
+                        RunOnUiThread(() => Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show());
+                    }, TaskContinuationOptions.OnlyOnFaulted);
                     }
                 };
                 txtToReg.Click += (a, b) => {

@@ -44,8 +44,7 @@ namespace Calsatec
 
         public static void CallInterestitial(Context context)
         {
-            if (interstitial.IsLoaded)
-                interstitial.Show();
+            interstitial.Show();
         }
     }
 }

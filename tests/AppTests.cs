@@ -18,8 +18,8 @@ namespace Calsatec.Tests
         {
             Console.SetOut(output);
             Task.Run(() => Assembly.Load("Server").EntryPoint.Invoke(null, new object[] { new[] { "--urls", "http://127.0.0.1:0" } }));
-            Seen("Now listening on: ");
-            Utility.API_URL = output.ToString().Split("listening on: ")[1].Split(Environment.NewLine)[0] + "/";
+            Seen("listening on: ");
+            Utility.API_URL = output.ToString().Split("listening on: ")[1].Split()[0] + "/";
             Application.Context = new Context();
             Utility.Addload();
         }
@@ -63,6 +63,10 @@ namespace Calsatec.Tests
             Seen("Please insert valid");
             Login("9000000001", "wrong");
             Seen("Invalid Phone");
+            Utility.API_URL += "nowhere/";
+            Login("9000000001", "pass1");
+            Seen("went wrong");
+            Utility.API_URL = Utility.API_URL.Replace("nowhere/", "");
             Assert.IsType<ActivityLogin>(Current);
         }
 

@@ -37,6 +37,7 @@ namespace Android.App
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public bool RequestWindowFeature(WindowFeatures featureId) => true;
         public void Finish() { lock (BackStack) BackStack.Remove(this); }
+        public void RunOnUiThread(Action action) => action();
         public View FindViewById(int id) => views.FirstOrDefault(v => v.Id == id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
@@ -131,7 +132,6 @@ namespace Android.OS
 {
     public class Bundle { }
     public class PersistableBundle { }
-    public class Looper { public static void Prepare() { } public static void Loop() { } }
 }
 
 namespace Android.Util { public class Log { public static int Debug(string tag, string msg) => 0; } }
@@ -195,8 +195,7 @@ namespace Android.Gms.Ads
     {
         public InterstitialAd(Context context) { }
         public string AdUnitId { get; set; }
-        public bool IsLoaded { get; private set; }
-        public void LoadAd(AdRequest request) => IsLoaded = true;
+        public void LoadAd(AdRequest request) { }
         public void Show() => Console.WriteLine("[ad] interstitial");
     }
 }
@@ -214,7 +213,7 @@ namespace Org.Json
     }
 }
 
-// Namespaces the app's usings name, with nothing taken from them.
+// Namespaces the app names in usings.
 namespace Java.Lang { class Object { } }
 namespace Android.Content.Res { class Resources { } }
 namespace Android.Gestures { class Gesture { } }
