@@ -77,8 +77,7 @@ namespace Calsatec.AllActivities
 
                         string result = await Utility.GetPostDataasync(url, postData);
 
-                        string str = result;
-                        JSONObject obj = new JSONObject(str);
+                        JSONObject obj = new JSONObject(result);
                         string flag = obj.GetString("flag");
 
                         if(flag=="0")

@@ -118,8 +118,7 @@ namespace Calsatec.AllActivities
            
                 string result = await Utility.GetPostDataasync(url, postData);
 
-            string str = result;
-            JSONObject res = new JSONObject(str);
+            JSONObject res = new JSONObject(result);
             if(res.Has("flag"))
             {
                 string flag = res.GetString("flag");
