@@ -85,12 +85,12 @@ namespace Calsatec.AllActivities
                             mDialog.Dismiss();
                             Utility.UsrReferal = obj.GetString("mUsrReferal");
                             Utility.UserId = obj.GetString("mUsr");
-                            Utility.UserName = UName.Text.ToString();
+                            Utility.UserName = UName.Text;
                             RunOnUiThread(() => Android.Widget.Toast.MakeText(this, obj.GetString("info"), Android.Widget.ToastLength.Short).Show());
                             sm = new Class.SessionLogin(this);
                        
-                            sm.setSavedPassword(Password.Text.ToString());
-                            sm.setSavedUserName(UName.Text.ToString());
+                            sm.setSavedPassword(Password.Text);
+                            sm.setSavedUserName(UName.Text);
 
                             sm.setSavedUserId(obj.GetString("mUsr"));
                             sm.setUserLoggedIn(true);

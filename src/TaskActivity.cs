@@ -170,7 +170,7 @@ namespace Calsatec.AllActivities
         }
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-            int id = (int)item.ItemId;
+            int id = item.ItemId;
             if (id == Android.Resource.Id.Home)
             {
                 Intent intent = new Intent(this, typeof(MainActivity));
