@@ -24,8 +24,6 @@ using Android.Gms.Ads;
 
 namespace Calsatec.AllActivities
 {
-    using AllActivities;
-
     [Activity(Label = "Login")]
     public class ActivityLogin : Activity
     {

@@ -31,9 +31,6 @@ using Calsatec.Class;
 
 namespace Calsatec.AllActivities
 {
-    using AllActivities;
- 
-
     [Activity(Label = "My Task")]
     public class TaskActivity : AppCompatActivity
     {
