@@ -47,9 +47,9 @@ namespace Calsatec.AllActivities
                     }
                     else
                     {
-                    Calsatec.Class.Encrypt rndm = new Calsatec.Class.Encrypt();
+                    Calsatec.Class.Encrypt encrypt = new Calsatec.Class.Encrypt();
 
-                    string encp = rndm.Encrypts(UName.Text.Trim(), Calsatec.Class.Encrypt.CryptoTypes.encTypeRC2);
+                    string encp = encrypt.Encrypts(UName.Text.Trim(), Calsatec.Class.Encrypt.CryptoTypes.encTypeRC2);
                     encp = encp.Replace("=", "");
                     Utility.mystring = encp;
                     Utility.Getmykey();

@@ -100,8 +100,8 @@ namespace Calsatec.AllActivities
             smt = new Calsatec.Class.SessionRendam(this);
 
 
-            Calsatec.Class.Encrypt epr = new Calsatec.Class.Encrypt();
-            var encp = epr.Encrypts(sm.getSavedUserName(), Calsatec.Class.Encrypt.CryptoTypes.encTypeRijndael);
+            Calsatec.Class.Encrypt encrypt = new Calsatec.Class.Encrypt();
+            var encp = encrypt.Encrypts(sm.getSavedUserName(), Calsatec.Class.Encrypt.CryptoTypes.encTypeRijndael);
             encp = encp.Replace("=", "");
             Utility.mystring = encp;
             Utility.Getmykey();
